@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class BronzePlateClass : BaseResouceClass
+{
+    void Awake()
+    {
+        ResourceValue = 30;
+        ResourceType = BaseResouceClass.ResourceTypes.PLATE;
+        ResourceMaterial = BaseResouceClass.ResourceMaterials.BRONZE;
+    }
+}

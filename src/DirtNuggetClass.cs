@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class DirtNuggetClass : BaseResouceClass
+{
+    void Awake()
+    {
+        ResourceValue = -20;
+        ResourceType = BaseResouceClass.ResourceTypes.NUGGET;
+        ResourceMaterial = BaseResouceClass.ResourceMaterials.DIRT;
+    }
+}
