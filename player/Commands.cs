@@ -93,7 +93,7 @@ public class Commands
         return target;
     }
 
-    static void Act(GameObject target, string done, Action action)
+    static void Act(GameObject target, string done, Action action, int frames = 1)
     {
         if (target == null)
         {
@@ -108,12 +108,12 @@ public class Commands
         {
             Debug.LogException(e);
         }
-        Frames(1);
+        Frames(frames);
     }
 
     static void Click(GameObject target)
     {
-        Act(target, "clicked " + target?.name, () => target.GetComponent<Button>().onClick.Invoke());
+        Act(target, "clicked " + target?.name, () => target.GetComponent<Button>().onClick.Invoke(), 2);
     }
 
     static void Toggle(GameObject target, bool on)

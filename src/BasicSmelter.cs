@@ -60,10 +60,6 @@ public class BasicSmelter : BaseItemClass
 
     private void OnTriggerExit2D(Collider2D collision)
     {
-        if (collision.gameObject.name.Contains(obj_input.name))
-        {
-            units1--;
-        }
         if (collision.gameObject.name.Contains(obj_input2.name))
         {
             units2--;
