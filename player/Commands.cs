@@ -146,7 +146,7 @@ public class Commands
             Vector2 position = new Vector2(points[2 * i], points[2 * i + 1]);
             Vector2 delta = i < fingers.Length ? position - fingers[i].position : new Vector2();
             TouchPhase phase = i >= fingers.Length ? TouchPhase.Began : delta.magnitude > 0 ? TouchPhase.Moved : TouchPhase.Stationary;
-            next[i] = new Touch { fingerId = i, position = position, deltaPosition = delta, phase = phase };
+            next[i] = new Touch { position = position, deltaPosition = delta, phase = phase };
         }
         Console.WriteLine("fingers at " + string.Join(" ", next.Select(finger => finger.position)));
         Press(next);
@@ -155,7 +155,7 @@ public class Commands
     void Lift()
     {
         Console.WriteLine("fingers up");
-        Press(fingers.Select(finger => new Touch { fingerId = finger.fingerId, position = finger.position, phase = TouchPhase.Ended }).ToArray());
+        Press(fingers.Select(finger => new Touch { position = finger.position, phase = TouchPhase.Ended }).ToArray());
         fingers = new Touch[0];
         Input.SetTouches(fingers);
     }
@@ -164,7 +164,7 @@ public class Commands
     {
         Input.SetTouches(next);
         Frames(1);
-        fingers = next.Select(finger => new Touch { fingerId = finger.fingerId, position = finger.position, phase = TouchPhase.Stationary }).ToArray();
+        fingers = next.Select(finger => new Touch { position = finger.position, phase = TouchPhase.Stationary }).ToArray();
         Input.SetTouches(fingers);
     }
 

@@ -25,7 +25,7 @@ namespace UnityEngine
 
         public static float value
         {
-            get { return (float)generator.NextDouble(); }
+            get { return (float)(generator.Next() / (double)(int.MaxValue - 1)); }
         }
 
         public static float Range(float min, float max)
@@ -46,16 +46,14 @@ namespace UnityEngine
 
         public static float timeScale { get; set; } = 1;
         public static float time => (float)now;
-        public static float unscaledTime => (float)realNow;
-        public static float deltaTime { get; private set; }
-        public static int frameCount { get; private set; }
+        internal static float unscaledTime => (float)realNow;
+        internal static int frameCount { get; private set; }
 
         internal static void Advance(float seconds)
         {
             frameCount++;
             realNow += seconds;
-            deltaTime = seconds * timeScale;
-            now += deltaTime;
+            now += seconds * timeScale;
         }
     }
 
