@@ -133,8 +133,12 @@ public class Commands
 
     static void Drag(GameObject item, float rise)
     {
-        Vector2 start = Camera.main.WorldToScreenPoint(item?.transform.position ?? new Vector3());
-        Act(item, "pressed " + item?.name, () => item.GetComponent<IPointerDownHandler>().OnPointerDown(new PointerEventData { position = start }));
+        Vector2 start = new Vector2();
+        Act(item, "pressed " + item?.name, () =>
+        {
+            start = Camera.main.WorldToScreenPoint(item.transform.position);
+            item.GetComponent<IPointerDownHandler>().OnPointerDown(new PointerEventData { position = start });
+        });
         Act(item, "let go of " + item?.name + " " + rise + " px higher", () => item.GetComponent<IPointerUpHandler>().OnPointerUp(new PointerEventData { position = start + new Vector2(0, rise) }));
     }
 
