@@ -22,9 +22,10 @@ public class MachineTests : GameTest
         GameObject gold = Spawn("GoldToaster", 0);
         GameObject uni = Spawn("UniToaster", 3);
         Feed(grey, "nugget_steel", "nugget_gold");
+        Play("contact nugget_steel(Clone) GreyToaster(Clone)");
         Feed(gold, "nugget_gold");
         Feed(uni, "nugget_bronze");
-        Play("wait 5.1");
+        Play("wait 10.1");
         Assert.Equal(1, Near("ingot_steel", -3, 2));
         Assert.Equal(1, Near("ingot_gold", 0, 2));
         Assert.Equal(1, Near("ingot_Bronze", 3, 2));

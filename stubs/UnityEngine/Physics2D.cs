@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: Physics2D contacts without physics. The host says which objects touch;
-// enter messages go to both, and an object's destruction sends the exit message to the other.
+// enter messages go to both while the pair is new, and an object's destruction sends the exit message to the other.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -13,14 +13,11 @@ namespace UnityEngine
         {
             Collider2D first = a.GetComponent<Collider2D>();
             Collider2D second = b.GetComponent<Collider2D>();
-            if (first == null || second == null)
+            if (first == null || second == null || pairs.Contains((first, second)) || pairs.Contains((second, first)))
             {
                 return false;
             }
-            if (!pairs.Contains((first, second)) && !pairs.Contains((second, first)))
-            {
-                pairs.Add((first, second));
-            }
+            pairs.Add((first, second));
             Send(first, second, "Enter2D");
             Send(second, first, "Enter2D");
             return true;
