@@ -141,6 +141,7 @@ public static class Assets
     static T Toggles<T>(string name, GameObject parent) where T : MonoBehaviour, new()
     {
         GameObject panel = New(name + "Options", parent);
+        panel.AddComponent<Canvas>();
         T options = panel.AddComponent<T>();
         foreach (FieldInfo field in typeof(T).GetFields())
         {
@@ -218,6 +219,7 @@ public static class Assets
         MachineOptions sorter = Toggles<MachineOptions>("Sorter", options);
         Button("SorterOK", sorter.gameObject, sorter.ChangeSettings);
         GameObject hopperPanel = New("HopperOptions", options);
+        hopperPanel.AddComponent<Canvas>();
         HopperMachineOptions hopper = hopperPanel.AddComponent<HopperMachineOptions>();
         hopper.machineRateSet = New("HopperRate", hopperPanel).AddComponent<Slider>();
         HopperSettingText rateText = Label("HopperRateText", hopperPanel).gameObject.AddComponent<HopperSettingText>();

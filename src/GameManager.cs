@@ -88,6 +88,9 @@ public class GameManager : MonoBehaviour
             return;
         }
         GameObject.Find("MachineOptionsCanvas").GetComponent<Canvas>().enabled = true;
+        GameObject.Find("SorterOptions").GetComponent<Canvas>().enabled = machine.name.Contains("Sort");
+        GameObject.Find("HopperOptions").GetComponent<Canvas>().enabled = machine.name.Contains("Hopper");
+        GameObject.Find("DispenserOptions").GetComponent<Canvas>().enabled = machine.name.Contains("Dispenser");
         if (machine.name.Contains("Sort"))
         {
             GameObject.Find("SorterOptions").GetComponent<MachineOptions>().machineToModify = machine;

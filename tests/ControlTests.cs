@@ -14,6 +14,8 @@ public class ControlTests : GameTest
         Play("click ActionButton");
         Tap(sorter.gameObject);
         Assert.True(Shown("MachineOptionsCanvas"));
+        Assert.False(Shown("HopperOptions"));
+        Assert.False(Shown("DispenserOptions"));
         Play("toggle SorterDirtNugget_Left on", "toggle SorterGoldIngot_Right on", "click SorterOK");
         Assert.Equal(new[] { "nugget_dirt" }, sorter.MachineOutTop);
         Assert.Equal(new[] { "ingot_gold" }, sorter.MachineOutBottom);
