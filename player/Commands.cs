@@ -175,7 +175,7 @@ public class Commands
     static void Show()
     {
         Frames(1);
-        foreach (Text text in UnityEngine.Object.FindObjectsOfType<Text>().Where(text => Shown(text.gameObject)))
+        foreach (Text text in UnityEngine.Object.FindObjectsOfType<Text>().Where(text => text.alpha > 0 && Shown(text.gameObject)))
         {
             Console.WriteLine(text.name + ": " + text.text.Replace("\r\n", " | "));
         }

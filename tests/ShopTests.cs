@@ -91,6 +91,8 @@ public class ShopTests : GameTest
         Assert.Equal("$2200", Text("CashText"));
         Assert.Equal("$60.0/sec", Text("ElectricCostText"));
         Assert.Equal("$-9.84/sec", Text("BurnRateText"));
+        Play("show");
+        Assert.DoesNotContain("HEScoreMultiText", output.ToString());
         Play("wait 5");
         Assert.Equal("$1900", Text("CashText"));
         Assert.Single(System.Text.RegularExpressions.Regex.Matches(output.ToString(), "ReportProgress\\(ACHIEVEMENT_ID_ELECTRIC_50, 100\\)"));

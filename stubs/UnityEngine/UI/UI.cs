@@ -5,7 +5,7 @@ namespace UnityEngine.UI
 {
     public class Graphic : Behaviour
     {
-        internal float alpha = 1;
+        public float alpha { get; private set; } = 1;
 
         public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale)
         {
