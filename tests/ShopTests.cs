@@ -87,6 +87,7 @@ public class ShopTests : GameTest
     {
         StartGame();
         GameManager.electricityRate = 60;
+        GameManager.waste = 1000;
         Play("wait 5.1");
         Assert.Equal("$2200", Text("CashText"));
         Assert.Equal("$60.0/sec", Text("ElectricCostText"));
