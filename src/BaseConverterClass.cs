@@ -40,8 +40,8 @@ public class BaseConverterClass : BaseMachineClass
 
             if (!running2)
             {
-                StartCoroutine("Process2");
                 running2 = true;
+                StartCoroutine("Process2");
             }
         }
 
@@ -49,7 +49,11 @@ public class BaseConverterClass : BaseMachineClass
         {
             Destroy(collision.gameObject);
             catalystQueue++;
-            StartCoroutine("Process2");
+            if (!running2)
+            {
+                running2 = true;
+                StartCoroutine("Process2");
+            }
         }
 
     }

@@ -28,8 +28,8 @@ public class BasicSmelter : BaseItemClass
 
     void Start()
     {
-        StartCoroutine("Processing");
         this_anim = GetComponent<Animator>();
+        StartCoroutine("Processing");
         this_anim.speed = 0;
         cap = 4; // capacity...
         running = false;
@@ -50,19 +50,12 @@ public class BasicSmelter : BaseItemClass
         {
             
             units2++;
+            Destroy(col.gameObject);
         }
         if(units1 >1 && units2 >0 && !running)
         {
            StartCoroutine("Processing");
             running = true;
-        }
-    }
-
-    private void OnTriggerExit2D(Collider2D collision)
-    {
-        if (collision.gameObject.name.Contains(obj_input2.name))
-        {
-            units2--;
         }
     }
 

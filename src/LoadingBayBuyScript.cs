@@ -92,7 +92,7 @@ public class LoadingBayBuyScript : MonoBehaviour, IPointerDownHandler, IPointerU
     /// </summary>
     /// <param name="eventData">Event data.</param>
     public void OnPointerUp (PointerEventData eventData) {
-        if (Mathf.Abs (deltaTouchPosition.y) - Mathf.Abs (Camera.main.WorldToScreenPoint(eventData.position).y) < -400 && GameManager.score > machineCost && !GameManager.machineOptionsMode) {
+        if (Mathf.Abs (deltaTouchPosition.y) - Mathf.Abs (Camera.main.WorldToScreenPoint(eventData.position).y) < -400 && GameManager.score > machineCost && sufficientPL && !GameManager.machineOptionsMode) {
             GetComponentInParent<ScrollRect> ().horizontal = false;
             Instantiate (machineToSpawn, spawnPosition, transform.rotation); 
             GameManager.score -= machineCost; 

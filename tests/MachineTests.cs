@@ -91,9 +91,12 @@ public class MachineTests : GameTest
         Assert.Equal(1, Near("nugget_dirt", -3, 2, 0));
         Assert.Equal(0, Near("plate_dirt", -3, 2));
         Assert.Equal(0, Near("conductor_steel", 0, 2));
-        Feed(mesher, "blob_unknown");
+        Feed(mesher, "blob_unknown", "ingot_steel", "blob_unknown");
         Play("wait 2.1");
         Assert.Equal(1, Near("conductor_steel", 0, 2));
+        Play("wait 2");
+        Assert.Equal(2, Near("conductor_steel", 0, 2));
+        Assert.DoesNotContain("Exception", output.ToString());
     }
 
     [Fact]
@@ -120,12 +123,14 @@ public class MachineTests : GameTest
         StartGame();
         GameObject smelter = Spawn("BasicSmelter");
         Play("wait 0");
+        Assert.DoesNotContain("Exception", output.ToString());
         Feed(smelter, "ingot_steel", "nugget_dirt");
         Play("wait 2.1");
         Assert.Equal(0, Near("ingot_gold", 0, 2));
         Feed(smelter, "ingot_steel");
         Play("wait 2.1");
         Assert.Equal(2, Near("ingot_gold", 0.6f, 2, 0.2f));
+        Assert.Equal(0, Near("nugget_dirt", 0, 2, 0));
     }
 
     [Fact]

@@ -27,7 +27,7 @@ public class ShopTests : GameTest
     }
 
     [Fact]
-    public void ShopItemStaysUnboughtOnAShortDragOrWithoutTheCash()
+    public void ShopItemStaysUnboughtOnAShortDragOrWithoutTheCashOrLevel()
     {
         StartGame();
         Play("drag RollerButton 1");
@@ -36,6 +36,9 @@ public class ShopTests : GameTest
         Assert.Null(GameObject.Find("Roller(Clone)"));
         Assert.Null(GameObject.Find("LoadingBayB(Clone)"));
         Assert.Equal(12, GameManager.score);
+        GameManager.score = 40000;
+        Play("drag LoadingBayBButton 300");
+        Assert.Null(GameObject.Find("LoadingBayB(Clone)"));
     }
 
     [Fact]
@@ -43,6 +46,7 @@ public class ShopTests : GameTest
     {
         StartGame();
         GameManager.score = 40000;
+        GameManager.playerLevel = 40;
         Play("drag LoadingBayBButton 300");
         Assert.Equal(1, Near("LoadingBayB", -8, 4, 0.01f));
         Assert.Equal(10000, GameManager.score);
