@@ -11,10 +11,10 @@ public class BaseInputClass : BaseItemClass
         while (true)
         {
             
-            yield return new WaitForSeconds(Random.Range(1f, (float)machineQuantity));
+            yield return new WaitForSeconds(Random.Range(1f, machineQuantity));
 
             machineAnimator.speed = 1;
-            yield return new WaitForSeconds((float)0.9);
+            yield return new WaitForSeconds(0.9f);
             machineAnimator.speed = 0;
 
             for (int spawnCount = 0; spawnCount < machineQuantity; spawnCount++)
@@ -24,14 +24,14 @@ public class BaseInputClass : BaseItemClass
                     if ((Random.value) < MachineOutput[element])
                     {
                         Vector3 spawnLocation = gameObject.transform.position + gameObject.transform.right * 0.8f + gameObject.transform.up * Random.Range(-0.3f, 0.3f);
-                        GameObject resource = (GameObject)Instantiate(Resources.Load(element), spawnLocation, gameObject.transform.rotation);
+                        Instantiate(Resources.Load(element), spawnLocation, gameObject.transform.rotation);
                         machineAudio.Play();
                     }
-                    yield return new WaitForSeconds((float)0.1);
+                    yield return new WaitForSeconds(0.1f);
                 }
             }
             machineAnimator.speed = 1;
-            yield return new WaitForSeconds((float)0.6);
+            yield return new WaitForSeconds(0.6f);
             machineAnimator.speed = 0;
             MachineAnimator.Rebind();
 

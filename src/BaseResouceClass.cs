@@ -47,7 +47,7 @@ public class BaseResouceClass : MonoBehaviour
         yield return new WaitForSeconds(45);
         GameObject.Find("UI").GetComponent<AudioSource>().Play();
         GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("ResourcePop");
-        yield return new WaitForSeconds((float)0.1);
+        yield return new WaitForSeconds(0.1f);
         Destroy(gameObject);
         GameManager.waste++;
         
