@@ -14,7 +14,7 @@ public class BaseConverterClass : BaseMachineClass
 
     private int catalystQueue;
 
-    public bool running2 = false;
+    public bool running = false;
 
 
     public int MachineCapacity { get => machineCapacity; set => machineCapacity = value; }
@@ -38,10 +38,10 @@ public class BaseConverterClass : BaseMachineClass
                 machineQueue.Add(collision.gameObject);
             }
 
-            if (!running2)
+            if (!running)
             {
-                running2 = true;
-                StartCoroutine("Process2");
+                running = true;
+                StartCoroutine("Process");
             }
         }
 
@@ -49,10 +49,10 @@ public class BaseConverterClass : BaseMachineClass
         {
             Destroy(collision.gameObject);
             catalystQueue++;
-            if (!running2)
+            if (!running)
             {
-                running2 = true;
-                StartCoroutine("Process2");
+                running = true;
+                StartCoroutine("Process");
             }
         }
 
@@ -70,7 +70,7 @@ public class BaseConverterClass : BaseMachineClass
 
   
 
-    IEnumerator Process2()
+    IEnumerator Process()
     {
         MachineAnimator.speed = 1;
 
@@ -108,6 +108,6 @@ public class BaseConverterClass : BaseMachineClass
         }
         MachineAnimator.speed = 0;
         MachineAnimator.Rebind();
-        running2 = false;
+        running = false;
     }
 }
