@@ -9,7 +9,7 @@ public class HopperMachineOptions : MonoBehaviour {
     public Sprite hopperBottom;
     public Button upDownToggleButton;
     public GameObject machineToModify;
-    BasicHopper machineRate;
+    BasicHopper hopper;
 
 
     public void onButtonPress()
@@ -39,8 +39,8 @@ public class HopperMachineOptions : MonoBehaviour {
     {
         if(machineToModify != null)
         {
-            machineRate = machineToModify.GetComponent<BasicHopper>();
-            machineRate.MachineRate = machineRateSet.value;
+            hopper = machineToModify.GetComponent<BasicHopper>();
+            hopper.MachineRate = machineRateSet.value;
             GameObject.Find("MachineShopCanvas").GetComponent<Canvas>().enabled = true;
             GameObject.Find("MachineOptionsCanvas").GetComponent<Canvas>().enabled = false;
             GameObject.Find("GameOptionsCanvas").GetComponent<Canvas>().enabled = false;
